@@ -87,7 +87,7 @@ namespace DeviceApplication14
         /// <summary>
         /// 声明要求输入文本框中只能输入数字的正则表达式
         /// </summary>
-        string pattern = "^[0-9.]*$";
+        string pattern = "^[0-9]*$";
         #endregion
 
         #region 阳历阴历时间的设置 
@@ -386,8 +386,8 @@ namespace DeviceApplication14
                 // An empty box is rejected before parsing.
                 if (txtYear.Text != "" && txtMonth.Text != "" && txtDay.Text != "")
                 {
-                    // Int32.Parse throws on text that is not a whole number, for example a value
-                    // with a dot.
+                    // The filter lets only digits into the boxes; a number too long for an int
+                    // still makes Int32.Parse throw.
                     int y = Int32.Parse(txtYear.Text);
                     int M = Int32.Parse(txtMonth.Text);
                     int d = Int32.Parse(txtDay.Text);
@@ -571,9 +571,8 @@ namespace DeviceApplication14
                     //计月注解
                     i--;
 
-                    // The day must not exceed that month's 29 or 30 days. Days below 1 are not
-                    // checked here.
-                    if (d > Lunar[offset].MonthDays[i] + 29)
+                    // The day must be from 1 to that month's 29 or 30 days.
+                    if (d < 1 || d > Lunar[offset].MonthDays[i] + 29)
                     {
                         MessageBox.Show("农历日期不正确");
                         return;
@@ -694,7 +693,7 @@ namespace DeviceApplication14
       
         #region 文本框正则检测
         /// <summary>
-        /// Each edit is checked against pattern, which allows only digits and dots.
+        /// Each edit is checked against pattern, which allows only digits.
         /// </summary>
         private void txtYear_TextChanged(object sender, EventArgs e)
         {

@@ -98,6 +98,7 @@ namespace DeviceApplication14.Tests
             Assert.Equal(new[] { "请输入有效月份" }, Convert("button1", "1987", "13", "1"));
             Assert.Equal(new[] { "请输入有效日" }, Convert("button2", "1987", "2", "29"));
             Assert.Equal(new[] { "农历日期不正确" }, Convert("button1", "1987", "1", "31"));
+            Assert.Equal(new[] { "农历日期不正确" }, Convert("button1", "1987", "1", "0"));
         }
 
         [Fact]
@@ -108,6 +109,8 @@ namespace DeviceApplication14.Tests
                 form.Show();
                 var day = form.Controls["txtDay"];
                 Assert.Equal(new[] { "只能输入数字" }, Shown(form, () => day.Text = "2a"));
+                Assert.Equal("", day.Text);
+                Assert.Equal(new[] { "只能输入数字" }, Shown(form, () => day.Text = "10."));
                 Assert.Equal("", day.Text);
                 Assert.Empty(Shown(form, () => day.Text = "12"));
                 Assert.Equal("12", day.Text);
