@@ -24,6 +24,7 @@ namespace DeviceApplication14.Tests
                 {
                     foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != main).ToList())
                     {
+                        // Mono的消息框是一个窗体，它的文字在msgbox_text字段中
                         var text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                         shown.Add(text != null ? (string)text.GetValue(f)
                             : f.GetType().Name + ":" + string.Join("|", f.Controls.Cast<Control>().Select(c => c.Text)));
