@@ -386,12 +386,12 @@ namespace DeviceApplication14
                 // An empty box is rejected before parsing.
                 if (txtYear.Text != "" && txtMonth.Text != "" && txtDay.Text != "")
                 {
-                    // The filter lets only digits into the boxes; a number too long for an int
-                    // still makes Int32.Parse throw.
-                    int y = Int32.Parse(txtYear.Text);
-                    int M = Int32.Parse(txtMonth.Text);
-                    int d = Int32.Parse(txtDay.Text);
-                    if (y <= FIRSTYEAR || y > LASTYEAR)
+                    // The filter lets only digits into the boxes. A number too long for an int
+                    // is read as 0, which the checks below refuse.
+                    Int32.TryParse(txtYear.Text, out int y);
+                    Int32.TryParse(txtMonth.Text, out int M);
+                    Int32.TryParse(txtDay.Text, out int d);
+                    if (y < FIRSTYEAR || y > LASTYEAR)
                     {
                         MessageBox.Show("请输入1936-2031有效年份");
                         return;
@@ -453,6 +453,13 @@ namespace DeviceApplication14
                     // holds because BaseDays in the table never reaches February's end.
                     if (time <= Lunar[offset].BaseDays)
                     {
+                        // The table has no row before 1936, so 1936 dates before its lunar new
+                        // year are refused.
+                        if (offset == 0)
+                        {
+                            MessageBox.Show("请输入1936-2031有效年份");
+                            return;
+                        }
                         offset--;
                         currYear = y - 1;
                         isLeap = GetLeap(currYear);
@@ -527,9 +534,10 @@ namespace DeviceApplication14
             {
                 if (txtYear.Text != "" && txtMonth.Text != "" && txtDay.Text != "")
                 {
-                    int y = Int32.Parse(txtYear.Text);
-                    int M = Int32.Parse(txtMonth.Text);
-                    int d = Int32.Parse(txtDay.Text);
+                    // As above, a number too long for an int is read as 0 and refused.
+                    Int32.TryParse(txtYear.Text, out int y);
+                    Int32.TryParse(txtMonth.Text, out int M);
+                    Int32.TryParse(txtDay.Text, out int d);
                     if (y < FIRSTYEAR || y >= LASTYEAR)
                     {
                         MessageBox.Show("请输入1936-2031有效年份");
@@ -650,8 +658,9 @@ namespace DeviceApplication14
             Form2 account = new Form2();
             
             // ShowDialog blocks until the result window is closed. The window is created anew on
-            // each conversion.
+            // each conversion and disposed once it is closed.
             account.ShowDialog();
+            account.Dispose();
 
 
         }

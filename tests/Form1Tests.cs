@@ -95,6 +95,8 @@ namespace DeviceApplication14.Tests
             Assert.Equal(new[] { "请填写正确日期" }, Convert("button1", "", "9", "5"));
             Assert.Equal(new[] { "请输入1936-2031有效年份" }, Convert("button2", "2032", "1", "1"));
             Assert.Equal(new[] { "请输入1936-2031有效年份" }, Convert("button1", "1935", "1", "1"));
+            Assert.Equal(new[] { "请输入1936-2031有效年份" }, Convert("button2", "99999999999", "1", "1"));
+            Assert.Equal(new[] { "请输入有效月份" }, Convert("button1", "1987", "99999999999", "1"));
             Assert.Equal(new[] { "请输入有效月份" }, Convert("button2", "1987", "13", "1"));
             Assert.Equal(new[] { "请输入有效月份" }, Convert("button1", "1987", "13", "1"));
             Assert.Equal(new[] { "请输入有效日" }, Convert("button2", "1987", "2", "29"));
