@@ -609,36 +609,34 @@ namespace DeviceApplication14
                     D = 0;
                     // D is the Gregorian day of the month that was found.
                     D = time - accDays[isLeap * 14 + currInx];
+                    currYear = 0;
                     currMonth = 0;
-                    currDate = 0;
-                    // Here currMonth receives the Gregorian year and currDate the Gregorian month.
                     // Index 12 and above maps to month 1 or 2 of y + 1.
                     if (currInx <= 11)
                     {
-                        currMonth = y;
-                        currDate = currInx + 1;
+                        currYear = y;
+                        currMonth = currInx + 1;
                     }
                     else
                     {
-                        currMonth = y + 1;
-                        currDate = currInx - 11;
+                        currYear = y + 1;
+                        currMonth = currInx - 11;
                     }
-                    isLeap = GetLeap(currMonth);
-                    offset = currMonth - FIRSTYEAR;
-                    time = accDays[isLeap * 14 + currDate - 1] + D;
+                    isLeap = GetLeap(currYear);
+                    offset = currYear - FIRSTYEAR;
+                    time = accDays[isLeap * 14 + currMonth - 1] + D;
                     daysInY = (time + Lunar[offset].BaseWeekday) % 7;
                     totalDate = time + Lunar[offset].BaseKanChih;
                     dayOfY = totalDate % 10;
                     time = totalDate % 12;
-                    solarYear = currMonth;
-                    solarMonth = currDate;
+                    solarYear = currYear;
+                    solarMonth = currMonth;
                     solarDate = D;
                     lunarYear = y;
                     lunarMonth = M;
                     lunarDate = d;
                     yinli = "农历为：" + y + "年" + "" + M + "月 " + d + "日 ";
-                    // The result string uses currMonth and currDate in those same roles.
-                    yangli = "阳历为：" + currMonth + "年" + "" + currDate + "月" + D + "日 ";
+                    yangli = "阳历为：" + currYear + "年" + "" + currMonth + "月" + D + "日 ";
                     formLoad();
                 }
                 else
