@@ -444,8 +444,6 @@ namespace DeviceApplication14
 
                     //先判断输入的月份是否为农历年的开始，如果不是则农历年份适应性减1
 
-                    currYear = 0;
-
                     // A day on or before BaseDays still belongs to the lunar year that began in y
                     // - 1. Switching to that row and adding 12 to i re-counts time from the
                     // previous January 1. Example: 1987-01-20 has time 20; with i = 12 it becomes
@@ -475,7 +473,6 @@ namespace DeviceApplication14
                     // starting from new year's eve.
                     currInx = 0;
                     daysInY = Lunar[offset].BaseDays;
-                    temp = 0;
 
                     // At most 13 months are walked, covering a leap year. The loop stops at the
                     // first month whose end is on or after time.
@@ -495,8 +492,7 @@ namespace DeviceApplication14
                     currMonth = currInx + 1;
                     // The day within the lunar month, from 1 to 30.
                     currDate = time - daysInY;
-                    int intercalation;
-                    intercalation = Lunar[offset].Intercalation;
+                    int intercalation = Lunar[offset].Intercalation;
                     // Table slots after the leap month are one ahead of the month's name, so they
                     // step back by one. The leap month itself lands on the intercalation number
                     // and is reported as a negative month. Example: with Intercalation 6, slot 7
@@ -606,11 +602,8 @@ namespace DeviceApplication14
                         }
                         currInx--;
                     }
-                    D = 0;
                     // D is the Gregorian day of the month that was found.
                     D = time - accDays[isLeap * 14 + currInx];
-                    currYear = 0;
-                    currMonth = 0;
                     // Index 12 and above maps to month 1 or 2 of y + 1.
                     if (currInx <= 11)
                     {
