@@ -515,8 +515,8 @@ namespace DeviceApplication14
                     lunarYear = currYear;
                     lunarMonth = currMonth;
                     lunarDate = currDate;
-                    yangli = "阳历为：" + y + "年" + "" + M + "月" + d + "日 ";
-                    yinli = "农历为：" + currYear + "年" + "" + currMonth + "月 " + currDate + "日 ";
+                    yangli = "阳历为：" + y + "年" + M + "月" + d + "日 ";
+                    yinli = "农历为：" + currYear + "年" + currMonth + "月 " + currDate + "日 ";
                     formLoad();
                 }
                 else
@@ -628,8 +628,8 @@ namespace DeviceApplication14
                     lunarYear = y;
                     lunarMonth = M;
                     lunarDate = d;
-                    yinli = "农历为：" + y + "年" + "" + M + "月 " + d + "日 ";
-                    yangli = "阳历为：" + currYear + "年" + "" + currMonth + "月" + D + "日 ";
+                    yinli = "农历为：" + y + "年" + M + "月 " + d + "日 ";
+                    yangli = "阳历为：" + currYear + "年" + currMonth + "月" + D + "日 ";
                     formLoad();
                 }
                 else
