@@ -646,12 +646,12 @@ namespace DeviceApplication14
         private void formLoad()
         {
             // 新建Form2类
-            Form2 account = new Form2();
+            Form2 resultForm = new Form2();
             
             // ShowDialog blocks until the result window is closed. The window is created anew on
             // each conversion and disposed once it is closed.
-            account.ShowDialog();
-            account.Dispose();
+            resultForm.ShowDialog();
+            resultForm.Dispose();
 
 
         }
