@@ -374,7 +374,7 @@ namespace DeviceApplication14
             int currMonth;
             int currDate;
             int daysInY;
-            int dayOfY;
+            int weekday;
             int D;
             int totalDate;
 
@@ -618,10 +618,10 @@ namespace DeviceApplication14
                     isLeap = GetLeap(currYear);
                     offset = currYear - FIRSTYEAR;
                     time = accDays[isLeap * 14 + currMonth - 1] + D;
-                    daysInY = (time + Lunar[offset].BaseWeekday) % 7;
+                    weekday = (time + Lunar[offset].BaseWeekday) % 7;
                     totalDate = time + Lunar[offset].BaseKanChih;
-                    dayOfY = totalDate % 10;
-                    time = totalDate % 12;
+                    km = totalDate % 10;
+                    kc = totalDate % 12;
                     solarYear = currYear;
                     solarMonth = currMonth;
                     solarDate = D;
